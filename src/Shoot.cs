@@ -38,6 +38,12 @@ public class Shoot : MonoBehaviour {
 		GetComponent<Rigidbody>().AddForce(dir * force);
 		GetComponent<Rigidbody>().AddRelativeTorque(force * new Vector3(5, 0, 0));
 		GetComponent<AudioSource>().Play ();
+
+		// The Time Limit countdown starts with the first kick; other modes have no TimeHUD.
+		GameObject timeHUD = GameObject.Find ("TimeHUD(Clone)");
+		if (timeHUD != null) {
+			timeHUD.GetComponent<TimeHUDMgr> ().StartTime ();
+		}
 	}
 
 	void ManageThrowBall()

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class BackButton : MonoBehaviour {
+
+	void OnMouseUp()
+	{
+		// QuitToMenu ignores repeated taps.
+		GameMgr.GetInstance ().QuitToMenu ();
+	}
+}
