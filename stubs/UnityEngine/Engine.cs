@@ -67,6 +67,7 @@ namespace UnityEngine {
 			// OnMouseUp goes to the element that was under the mouse when the button went down.
 			if (Input.GetMouseButtonDown(0)) sPressed = Pressed();
 			if (!Input.sHeld && Input.sWasHeld && sPressed) SendAll(sPressed.gameObject, "OnMouseUp", null);
+			Physics();
 			foreach (GameObject go in sObjects.ToArray())
 				foreach (Component c in go.mComponents.ToArray())
 					if (c is MonoBehaviour b && b.mStarted) Send(b, "Update", null);
@@ -75,7 +76,6 @@ namespace UnityEngine {
 				sRoutines.Remove(r);
 				Step(r);
 			}
-			Physics();
 			Time.time += Time.deltaTime;
 			Input.sWasHeld = Input.sHeld;
 			LoadPending();
