@@ -22,9 +22,7 @@ public static class Program {
 			}
 			try {
 				Command (word);
-			} catch (FormatException) {
-				Console.WriteLine ("cannot read: " + line);
-			} catch (IndexOutOfRangeException) {
+			} catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException) {
 				Console.WriteLine ("cannot read: " + line);
 			}
 		}

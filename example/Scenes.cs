@@ -109,11 +109,10 @@ public static class Scenes {
 
 	static void Melee () {
 		MeleeMgr melee = new GameObject ("MeleeMgr").AddComponent<MeleeMgr> ();
-		melee.tapOn = Tex ("TapOn");
-		melee.tapOff = Tex ("TapOff");
 		GameObject tap = new GameObject ("TapButton");
 		melee.tapButton = Button (tap, 0.5f, 0.2f, 0.4f, "TapOff");
-		melee.tapButton.texture = melee.tapOff;
+		melee.tapOff = melee.tapButton.texture;
+		melee.tapOn = Tex ("TapOn");
 		tap.AddComponent<AudioSource> ();
 		melee.player = new GameObject ("Player");
 		melee.player.AddComponent<Shake> ();
