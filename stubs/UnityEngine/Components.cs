@@ -52,7 +52,10 @@ namespace UnityEngine {
 
 		public static Camera main {
 			get {
-				foreach (GameObject go in Engine.sObjects) if (go.GetComponent<Camera>()) return go.GetComponent<Camera>();
+				foreach (GameObject go in Engine.sObjects) {
+					Camera camera = go.GetComponent<Camera>();
+					if (camera) return camera;
+				}
 				return null;
 			}
 		}
