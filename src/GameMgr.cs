@@ -52,7 +52,7 @@ public class GameMgr : MonoBehaviour {
 	/// Runs on every scene load for the persistent instance; Start ran only once.
 	/// </summary>
 	void OnLevelWasLoaded(){
-		if(gameMgr != null)	{
+		if(gameMgr == this)	{
 			Init ();
 		}
 	}

@@ -94,6 +94,7 @@ public class JobTests {
 		string[] shows = Play ("tap Arcade", "wait 1", "swipe 150 300", "wait 2.5", "show", "wait 4.5", "show", "swipe 0 300", "wait 2.5", "show").Split ("level ");
 		Assert.Contains ("BallMissed(Clone): MISSED", shows[1]);
 		Assert.Contains ("GameMgr: 4 BALLS", shows[2]);
+		Assert.Equal (1, Count (shows[2], "BackButton(Clone)"));
 		Assert.Contains ("BallPass(Clone): DROP", shows[3]);
 		Assert.Contains ("GameMgr: 5 BALLS", shows[3]);
 	}

@@ -151,7 +151,7 @@ namespace UnityEngine {
 			}
 		}
 
-		// Swaps the scene: all but the kept objects go, the scene's builder runs, the kept ones hear of it.
+		// Swaps the scene: all but the kept objects go, the scene's builder runs, then every object, new ones before their Start, hears of it.
 		static void LoadPending() {
 			string name = sLevelToLoad;
 			sLevelToLoad = null;
@@ -161,10 +161,9 @@ namespace UnityEngine {
 				return;
 			}
 			foreach (GameObject go in sObjects.ToArray()) if (!go.mKeep) Object.Destroy(go);
-			GameObject[] kept = sObjects.ToArray();
 			Application.loadedLevelName = name;
 			build();
-			foreach (GameObject go in kept) SendAll(go, "OnLevelWasLoaded", null);
+			foreach (GameObject go in sObjects.ToArray()) SendAll(go, "OnLevelWasLoaded", null);
 		}
 	}
 
