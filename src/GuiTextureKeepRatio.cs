@@ -9,7 +9,7 @@ public class GuiTextureKeepRatio : MonoBehaviour {
 	private float m_fRatio;
 	// Use this for initialization
 	void Start () {
-		m_fRatio = (float)GetComponent<GUITexture>().texture.width / (float) GetComponent<GUITexture>().texture.height;
+		m_fRatio = (float)GetComponent<GUITexture>().texture.width / GetComponent<GUITexture>().texture.height;
 		ApplyScale ();
 		
 	}
@@ -25,9 +25,9 @@ public class GuiTextureKeepRatio : MonoBehaviour {
 	private void ApplyScale() {
 		if (m_bKeepWidth) {
 			// E.g. x 0.5, ratio 2, screen 16:9 gives y 0.5/2*1.78, about 0.44.
-			this.transform.localScale = new Vector3(transform.localScale.x, transform.localScale.x / m_fRatio * ((float)Screen.width / (float)Screen.height) , 1);
+			this.transform.localScale = new Vector3(transform.localScale.x, transform.localScale.x / m_fRatio * ((float)Screen.width / Screen.height) , 1);
 		} else {
-			this.transform.localScale = new Vector3(transform.localScale.y *  m_fRatio * ((float)Screen.height / (float)Screen.width), transform.localScale.y, 1);
+			this.transform.localScale = new Vector3(transform.localScale.y *  m_fRatio * ((float)Screen.height / Screen.width), transform.localScale.y, 1);
 		}
 	}
 }
