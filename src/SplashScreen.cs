@@ -13,8 +13,7 @@ public class SplashScreen : MonoBehaviour {
 		
 		yield return new WaitForSeconds (1.0f);
 		
-		GameObject fadeObject =((GameObject)Instantiate (Resources.Load ("FadeScreenOff")));
-		FadeScreen fadeScript = fadeObject.GetComponent<FadeScreen> ();
+		FadeScreen fadeScript = ((GameObject)Instantiate (Resources.Load ("FadeScreenOff"))).GetComponent<FadeScreen> ();
 		while(!fadeScript.isFinished()){
 			yield return new WaitForSeconds (0.25f);		
 		}
