@@ -1,5 +1,5 @@
-// One test a job of shared/JOBS.md, each played from the splash screen through the example's typed
-// commands, then the rules that the jobs rest on. The engine's state is shared, so tests run one at a time.
+// One test for each thing the game does, each played from the splash screen through the example's typed
+// commands, then the rules that they rest on. The engine's state is shared, so tests run one at a time.
 using System;
 using System.IO;
 using System.Linq;
@@ -9,10 +9,10 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class JobTests {
+public class GameTests {
 	const string Straight = "swipe 0 300\nwait 7", Wide = "swipe 150 300\nwait 7";
 
-	public JobTests () {
+	public GameTests () {
 		Engine.Reset ();
 	}
 
@@ -86,7 +86,7 @@ public class JobTests {
 		float[] forces = { 1350, 1200, 1350, 1250, 1400 };
 		Play ("tap Training", "wait 1", Straight, "swipe 0 300");
 		float force = forces[Array.IndexOf (stages, Application.loadedLevelName)];
-		Assert.Equal (force / 60 * Math.Sqrt (0.5), GameObject.Find ("Ball(Clone)").GetComponent<Rigidbody> ().velocity.z, 2);
+		Assert.Equal (force * Time.deltaTime * Math.Sqrt (0.5), GameObject.Find ("Ball(Clone)").GetComponent<Rigidbody> ().velocity.z, 2);
 	}
 
 	[Fact]
